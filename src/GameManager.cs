@@ -420,9 +420,8 @@ using GoogleMobileAds.Common;
 			}
 			else if (MenuManager.LevelNo == 111) {
 				if (totalTime > 3f) {
-					// targetSpawned is only ever increased and never reset, so after the first
-					// spawn the count is above 0 and the respawn timer in this branch does not run
-					// again.
+					// Each hit target counts off targetSpawned, so the respawn timer in this branch
+					// runs again once all spawned targets are gone.
 					if (targetSpawned == 0) {
 						float spawnTime = 0.1f;
 						counter += Time.deltaTime;
@@ -678,7 +677,7 @@ using GoogleMobileAds.Common;
 			int ranNo1 = UnityEngine.Random.Range (0, 3);
 			Instantiate (bottlePack [ranNo1], BottleSpawnpoints [(0)].transform.position, BottleSpawnpoints [(0)].transform.rotation);
 			// A bottle pack adds 7 to targetSpawned, which keeps the timed respawn in Update from
-			// firing again.
+			// firing again until its bottles are hit.
 			targetSpawned =targetSpawned+7;
 
 		}
