@@ -85,7 +85,7 @@ public static class Host
 
     static void Earnings(GameObject panel)
     {
-        ScoreManager score = panel.AddComponent<ScoreManager>();
+        ScoreManager score = new GameObject("ScoreManager").AddComponent<ScoreManager>();
         score.scoreText = Label("Earnings", panel);
         score.dollarText = Label("Scores", panel);
     }

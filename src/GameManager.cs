@@ -554,7 +554,9 @@ using GoogleMobileAds.Common;
 							counter = 0;
 						}
 					}
-				} 
+				} else {
+					StartCoroutine ("OnLevelComplete");
+				}
 				BullEyeScoreText.text = string.Empty + BullEyeScore;
 			}
 

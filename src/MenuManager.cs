@@ -284,6 +284,8 @@ public class MenuManager : MonoBehaviour
 
     public void ClassicPlay()
     {
+        Menu.gameObject.SetActive(false);
+        Level.gameObject.SetActive(true);
     }
 
     public void PrivacyPolicy()
@@ -338,45 +340,52 @@ public class MenuManager : MonoBehaviour
     public void GunSelection()
     {
         LevelNo = 20;
+        isloading = true;
     }
     /// <summary>
-    /// This only records the level after requesting an interstitial and loads no scene; the methods
-    /// below follow the same pattern.
+    /// This records the level after requesting an interstitial and starts the menu's loading bar,
+    /// which then loads the level's scene; the methods below follow the same pattern.
     /// </summary>
     public void Level1()
     {
         ShowAds();
         LevelNo = 1;//Level 1
+        isloading = true;
        
     }
     public void Level2()
     {
         ShowAds();
         LevelNo = 2;//Level 2
+        isloading = true;
       
     }
     public void Level3()
     {
         ShowAds();
         LevelNo = 3;//Level 3
+        isloading = true;
     
     }
     public void Level4()
     {
         ShowAds();
         LevelNo = 4;//Level 4
+        isloading = true;
       
     }
     public void Level5()
     {
         ShowAds();
         LevelNo = 5;//Level 5
+        isloading = true;
        
     }
     public void Bonus_Level1()
     {
         ShowAds();
         LevelNo = 111;//Level bonus 1
+        isloading = true;
        
     }
 
@@ -384,30 +393,35 @@ public class MenuManager : MonoBehaviour
     {
         ShowAds();
         LevelNo = 6;//Level 6
+        isloading = true;
        
     }
     public void Level7()
     {
         ShowAds();
         LevelNo = 7;//Level 7
+        isloading = true;
        
     }
     public void Level8()
     {
         ShowAds();
         LevelNo = 8;//Level 8
+        isloading = true;
        
     }
     public void Level9()
     {
         ShowAds();
         LevelNo = 9;//Level 9
+        isloading = true;
        
     }
     public void Level10()
     {
         ShowAds();
         LevelNo = 10;//Level 10
+        isloading = true;
        
     }
 
@@ -415,6 +429,7 @@ public class MenuManager : MonoBehaviour
     {
         ShowAds();
         LevelNo = 222;//Level 2 bonus
+        isloading = true;
        
     }
 
@@ -422,30 +437,35 @@ public class MenuManager : MonoBehaviour
     {
         ShowAds();
         LevelNo = 11;//Level 11
+        isloading = true;
        
     }
     public void Level12()
     {
         ShowAds();
         LevelNo = 12;//Level 12
+        isloading = true;
        
     }
     public void Level13()
     {
         ShowAds();
         LevelNo = 13;//Level 13
+        isloading = true;
       
     }
     public void Level14()
     {
         ShowAds();
         LevelNo = 14;//Level 14
+        isloading = true;
        
     }
     public void Level15()
     {
         ShowAds();
         LevelNo = 15;//Level 15
+        isloading = true;
       
     }
 
@@ -453,6 +473,7 @@ public class MenuManager : MonoBehaviour
     {
         ShowAds();
         LevelNo = 333;//Level bonus 3
+        isloading = true;
         
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for Unity Ads (UnityEngine.Advertisements), an ad service that cannot be reached here:
-// ads are ready once initialised on a supported platform, and showing one prints it; a video
+// ads are ready once initialised, and showing one prints it; a video
 // always plays to its end.
 namespace UnityEngine.Advertisements
 {
@@ -14,11 +14,11 @@ namespace UnityEngine.Advertisements
     {
         /// <summary>The platform's answer; a test may set it false.</summary>
         public static bool isSupported = true;
-        static bool initialized;
+        public static bool isInitialized;
 
-        public static void Initialize(string gameId) => initialized = true;
+        public static void Initialize(string gameId) => isInitialized = true;
 
-        public static bool IsReady(string zone) => isSupported && initialized;
+        public static bool IsReady(string zone) => isInitialized;
 
         public static void Show(string zone, ShowOptions options = null)
         {
