@@ -12,7 +12,7 @@ using Object = UnityEngine.Object;
 
 public static class Host
 {
-    static Dictionary<GameObject, List<Text>> panels = new Dictionary<GameObject, List<Text>>();
+    static Dictionary<GameObject, List<GameObject>> panels = new Dictionary<GameObject, List<GameObject>>();
 
     /// <summary>The scenes in build order, and the prefabs that GameManager loads by name.</summary>
     public static void Register()
@@ -48,22 +48,18 @@ public static class Host
     {
         GameObject child = new GameObject(name);
         child.transform.parent = parent.transform;
+        panels.GetValueOrDefault(parent)?.Add(child);
         return child;
     }
 
     static GameObject Panel(string name)
     {
         GameObject panel = new GameObject(name);
-        panels[panel] = new List<Text>();
+        panels[panel] = new List<GameObject>();
         return panel;
     }
 
-    static Text Label(string name, GameObject panel)
-    {
-        Text label = Child(name, panel).AddComponent<Text>();
-        panels[panel].Add(label);
-        return label;
-    }
+    static Text Label(string name, GameObject panel) => Child(name, panel).AddComponent<Text>();
 
     static void BuildLoading()
     {
@@ -123,6 +119,7 @@ public static class Host
         game.AmmoText = Label("Ammo", game.GamePlay);
         Earnings(game.GamePlay);
         game.GamePaused = Panel("GamePaused");
+        game.GamePaused.SetActive(false);
         game.GameOver = Panel("GameOver");
         game.GameoverShowScor = Label("YourScore", game.GameOver);
         game.GameoverShowEarning = Label("Earning", game.GameOver);
@@ -161,12 +158,12 @@ public static class Host
         else Console.WriteLine("Nothing to hit");
     }
 
-    /// <summary>The scene, the active panels with their texts, the time scale and the saved prefs.</summary>
+    /// <summary>The scene, the time scale, the active panels with what shows on them, and the saved prefs.</summary>
     public static void Show()
     {
         Console.WriteLine("Scene " + Application.loadedLevelName + ", time scale " + Time.timeScale);
         foreach (var panel in panels.Where(p => p.Key.activeInHierarchy))
-            Console.WriteLine("  " + panel.Key.name + ": " + string.Join(", ", panel.Value.Where(t => t.gameObject.activeSelf).Select(t => t.name + " \"" + t.text + "\"")));
+            Console.WriteLine("  " + panel.Key.name + ": " + string.Join(", ", panel.Value.Where(c => c.activeSelf).Select(c => c.name + (c.GetComponent<Text>() is Text t ? " \"" + t.text + "\"" : ""))));
         Console.WriteLine("  prefs: " + string.Join(" ", PlayerPrefs.values.Select(p => p.Key + "=" + p.Value)));
     }
 }
