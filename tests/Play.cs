@@ -1,3 +1,4 @@
+using System.Linq;
 using gamemanager;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -12,7 +13,17 @@ using Xunit;
 /// </summary>
 public abstract class Play
 {
-    protected Play()
+    /// <summary>The level buttons in the menu's order; finishing Buttons[i] unlocks UnlockKeys[i].</summary>
+    protected static readonly string[] Buttons = { "Level1", "Level2", "Level3", "Level4", "Level5", "Bonus_Level1",
+        "Level6", "Level7", "Level8", "Level9", "Level10", "Bonus_Level2", "Level11", "Level12", "Level13", "Level14",
+        "Level15", "Bonus_Level3" };
+    protected static readonly string[] UnlockKeys = { "UnlockL2", "UnlockL3", "UnlockL4", "UnlockL5", "UnlockBL1",
+        "UnlockL6", "UnlockL7", "UnlockL8", "UnlockL9", "UnlockL10", "UnlockBL2", "UnlockL11", "UnlockL12", "UnlockL13",
+        "UnlockL14", "UnlockL15", "UnlockBL3" };
+
+    protected Play() => New();
+
+    protected static void New()
     {
         Engine.Reset();
         MenuManager.LevelNo = 0;
@@ -20,6 +31,8 @@ public abstract class Play
         GunManager.GunNo = 0;
         ScoreManager.score = 0;
         Advertisement.isSupported = true;
+        Advertisement.isInitialized = false;
+        OneSignal.notificationOpened = null;
         Host.Register();
         SceneManager.LoadScene("Loading");
         Engine.Frame();
@@ -39,14 +52,16 @@ public abstract class Play
         return Find<MenuManager>();
     }
 
-    /// <summary>A level chosen from the menu with that button, loaded through the menu's bar and started.</summary>
+    /// <summary>A level chosen with that menu button, loaded through the menu's bar and started.</summary>
     protected static GameManager Level(string button)
     {
-        Menu();
+        if (Application.loadedLevelName == "Loading") Menu();
         Host.Click(button);
         Frames(30);
         return Find<GameManager>();
     }
 
     protected static bool Logged(string line) => Debug.logged.Contains(line);
+
+    protected static string[] Texts(params UnityEngine.UI.Text[] texts) => texts.Select(t => t.text).ToArray();
 }
