@@ -25,6 +25,7 @@ namespace UnityEngine
             GameObject clone = ((GameObject)original).Clone(null);
             clone.transform.position = position;
             clone.transform.rotation = rotation;
+            Engine.AwakeNew();
             return clone;
         }
 
@@ -281,18 +282,14 @@ namespace UnityEngine
             public int frame;
         }
 
-        /// <summary>One frame of 1/60 s: Awake, Start, Update, coroutines, then a scene load.</summary>
+        /// <summary>One frame of 1/60 s: Start, Update, coroutines, then a scene load.</summary>
         public static void Frame()
         {
             frameCount++;
             Time.deltaTime = Time.timeScale / 60f;
             Time.time += Time.deltaTime;
+            AwakeNew();
             List<MonoBehaviour> scripts = objects.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
-            foreach (MonoBehaviour script in scripts.Where(s => s && !s.awoken))
-            {
-                script.awoken = true;
-                Call(script, "Awake");
-            }
             foreach (MonoBehaviour script in scripts.Where(s => s && !s.started && s.isActiveAndEnabled))
             {
                 script.started = true;
@@ -332,6 +329,17 @@ namespace UnityEngine
             Application.loadedLevelName = scene;
             Debug.Log("Scene: " + scene);
             SceneManagement.SceneManager.builders[scene]();
+            AwakeNew();
+        }
+
+        /// <summary>Awake on the scripts created since the last call: after a scene's build, a clone, or the host's own.</summary>
+        internal static void AwakeNew()
+        {
+            foreach (MonoBehaviour script in objects.SelectMany(g => g.components).OfType<MonoBehaviour>().Where(s => !s.awoken).ToList())
+            {
+                script.awoken = true;
+                Call(script, "Awake");
+            }
         }
 
         internal static void Unlist(GameObject gameObject, bool destroy)
