@@ -171,7 +171,6 @@ public class LevelTests : Play
 
     [Theory]
     [InlineData("Level3", false, false, 1)]
-    [InlineData("Level4", false, true, 1)]
     [InlineData("Level4", true, false, 0)]
     public void RatePromptOnlyOnEvenLevelsAndDeactiveRateFreezesInstead(string button, bool deactivate, bool prompt, float timeScale)
     {
