@@ -288,8 +288,7 @@ namespace UnityEngine
             frameCount++;
             Time.deltaTime = Time.timeScale / 60f;
             Time.time += Time.deltaTime;
-            AwakeNew();
-            List<MonoBehaviour> scripts = objects.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+            List<MonoBehaviour> scripts = Scripts().ToList();
             foreach (MonoBehaviour script in scripts.Where(s => s && !s.started && s.isActiveAndEnabled))
             {
                 script.started = true;
@@ -332,10 +331,12 @@ namespace UnityEngine
             AwakeNew();
         }
 
-        /// <summary>Awake on the scripts created since the last call: after a scene's build, a clone, or the host's own.</summary>
+        static IEnumerable<MonoBehaviour> Scripts() => objects.SelectMany(g => g.components).OfType<MonoBehaviour>();
+
+        /// <summary>Awake on the scripts created since the last call: after a scene's build or a clone.</summary>
         internal static void AwakeNew()
         {
-            foreach (MonoBehaviour script in objects.SelectMany(g => g.components).OfType<MonoBehaviour>().Where(s => !s.awoken).ToList())
+            foreach (MonoBehaviour script in Scripts().Where(s => !s.awoken).ToList())
             {
                 script.awoken = true;
                 Call(script, "Awake");
