@@ -73,6 +73,7 @@ using GoogleMobileAds.Common;
 		public Text ComplShowTotalScore;
 
 		bool Adtogle;
+		bool levelCompleted;
 		private bool RateIsActive= true;
 		void Awake(){
 			// Exactly one of the three guns is owned, chosen by GunManager.GunNo. Any other value
@@ -610,13 +611,13 @@ using GoogleMobileAds.Common;
 				foreach (WeaponBehavior w in Guns) {
 					if(w.bulletsLeft <= 0) {
 						StartCoroutine ("OnLevelComplete");
+						if (MenuManager.LevelNo == 111) {
+							PlayerPrefs.SetInt ("UnlockL6", 1);
+						}
+						if (MenuManager.LevelNo == 222) {
+							PlayerPrefs.SetInt ("UnlockL11", 1);
+						}
 					}
-				}
-				if (MenuManager.LevelNo == 111) {
-					PlayerPrefs.SetInt ("UnlockL6", 1);
-				}
-				if (MenuManager.LevelNo == 222) {
-					PlayerPrefs.SetInt ("UnlockL11", 1);
 				}
 			}
 		
@@ -674,9 +675,9 @@ using GoogleMobileAds.Common;
 		private  void BottlePackSpawn ()
 		{
 
-			// The upper bound of the int Range is exclusive, so only the first three of the four
-			// loaded bottle packs can be picked.
-			int ranNo1 = UnityEngine.Random.Range (0, 3);
+			// The upper bound of the int Range is exclusive, so any of the four loaded bottle packs
+			// can be picked.
+			int ranNo1 = UnityEngine.Random.Range (0, 4);
 			Instantiate (bottlePack [ranNo1], BottleSpawnpoints [(0)].transform.position, BottleSpawnpoints [(0)].transform.rotation);
 			// A bottle pack adds 7 to targetSpawned, which keeps the timed respawn in Update from
 			// firing again until its bottles are hit.
@@ -902,13 +903,16 @@ using GoogleMobileAds.Common;
 
 		IEnumerator  OnLevelComplete()
 		{
+			// Update starts this on every frame once the level is done; only the first run goes on.
+			if (levelCompleted) yield break;
+			levelCompleted = true;
 			yield return new WaitForSeconds(2f);
             if (GoogleAnalytics.instance)
             {
                 GoogleAnalytics.instance.LogScreen("Completed");
             }
 			// Every level up to 15, plus 111 and 222, shows the Level Complete panel. Only level
-			// 333 and above shows FinalLevel, and it does not hide the gameplay UI.
+			// 333 and above shows FinalLevel, and it does not hide the gameplay UI but freezes the game.
 			if (MenuManager.LevelNo <= 15 ||(MenuManager.LevelNo==111)||(MenuManager.LevelNo==222)) {
                 print("11copmleted");
 				player.gameObject.SetActive (false);
@@ -921,6 +925,7 @@ using GoogleMobileAds.Common;
 				StartCoroutine ("ScoreRoutine");
 			} else if (MenuManager.LevelNo >= 333) {
 				FinalLevel.gameObject.SetActive (true);
+				Time.timeScale = 0;
 			}
 			// On even story levels the rate prompt shows, and time keeps running while it is up.
 			// Once DeactiveRate is called, the game freezes instead.

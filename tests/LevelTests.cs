@@ -164,7 +164,8 @@ public class LevelTests : Play
         Assert.Equal(1, PlayerPrefs.GetInt("UnlockL3"));
         Assert.True(game.RatesUs.activeSelf);
         Assert.Equal(1, Time.timeScale);
-        Assert.True(Logged("Screen: Completed"));
+        Frames(60);
+        Assert.Single(Debug.logged, l => l == "Screen: Completed");
         Host.Click("OnRateUs");
         Assert.Contains(Debug.logged, l => l.StartsWith("Open URL: https://"));
     }
@@ -192,6 +193,7 @@ public class LevelTests : Play
             GameManager game = Level(Buttons[i]);
             Host.Click("PlayButton");
             game.BullEyeScore = game.totalScore;
+            game.Guns[0].bulletsLeft = 0; // a bonus level ends on ammo
             Frames(1);
             Assert.Equal(new[] { UnlockKeys[i] }, UnlockKeys.Where(k => PlayerPrefs.GetInt(k) == 1));
         }
@@ -213,6 +215,8 @@ public class LevelTests : Play
         Assert.False(game.GameOver.activeSelf);
         Assert.Equal(button == "Bonus_Level3", game.FinalLevel.activeSelf);
         Assert.Equal(button != "Bonus_Level3", game.LevelComplet.activeSelf);
+        Frames(120);
+        Assert.True(game.totalTime > 0);
     }
 
     [Theory]
