@@ -361,11 +361,9 @@ using GoogleMobileAds.Common;
 			}
 			if (MenuManager.LevelNo == 1) {
 				if (BullEyeScore < totalScore) {
-					Target[] t;
 					// Level 1 counts the live Target objects every frame so the HUD shows how many
 					// remain.
-					t = FindObjectsOfType<Target> ();
-					totalTargets = t.Length;
+					totalTargets = FindObjectsOfType<Target> ().Length;
 					totalTargetText.text = string.Empty + totalTargets;
 					BullEyeScoreText.text = string.Empty + BullEyeScore + "/" + totalScore + string.Empty;
 				}
@@ -383,9 +381,7 @@ using GoogleMobileAds.Common;
 			}
 			else if (MenuManager.LevelNo == 3) {
 				if (BullEyeScore < totalScore) {
-					Bottle[] t;
-					t = FindObjectsOfType<Bottle> ();
-					totalTargets = t.Length;
+					totalTargets = FindObjectsOfType<Bottle> ().Length;
 					totalTargetText.text = string.Empty + totalTargets;
 					BullEyeScoreText.text = string.Empty + BullEyeScore + "/" + totalScore + string.Empty;
 				}
@@ -725,7 +721,6 @@ using GoogleMobileAds.Common;
 			// Range(8,9) always returns 8, so BottleSpawnpoints must hold at least 9 entries.
 			// BullEyeSpawn9Level needs at least 10.
 			int SpawnPointNo=UnityEngine.Random.Range(8,9);
-			int TargetLevelFive=UnityEngine.Random.Range(0,1);
 			Vector3 spawnLocto = BottleSpawnpoints[(SpawnPointNo)].transform.position+new Vector3(0,0,3);
 			Quaternion rotationTo = BottleSpawnpoints[(SpawnPointNo)].transform.rotation;
 			Instantiate (Movingtarget,
